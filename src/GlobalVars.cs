@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class GlobalVars : MonoBehaviour {
+
+    public static bool sound = true;
+
+    public static Language localization;
+
+    public static int passed = 0;
+
+	// Use this for initialization
+	void Start () {
+        passed = PlayerPrefs.GetInt("passed", 0);
+        localization = Language.english;
+	}
+}
