@@ -11,6 +11,6 @@ public class GlobalVars : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         passed = PlayerPrefs.GetInt("passed", 0);
-        localization = Language.english;
+        localization = (Language)PlayerPrefs.GetInt("localization", 0);
 	}
 }

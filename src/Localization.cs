@@ -9,7 +9,7 @@ public class Localization : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         StartCoroutine(LateInit());
-        lang = Language.english;
+        lang = GlobalVars.localization;
 	}
 
 

@@ -40,7 +40,7 @@ public class Menu : MonoBehaviour
 		levelsHolderTo = levelsHolder.position;
 		gen = levelsHolder.GetComponent<MenuLevelGen>();
 		StartCoroutine(LateText(pixelsCollected,pixelsCollectedShadow, PlayerPrefs.GetInt("pixels",0).ToString()));
-		SelectLevel(PlayerPrefs.GetInt("passed",0)+1);
+		SelectLevel(Mathf.Min(PlayerPrefs.GetInt("passed",0)+1, Application.levelCount-1));
 	}
 
 	IEnumerator LateText(GUIText t, GUIText s, string add)
