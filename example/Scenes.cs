@@ -145,7 +145,7 @@ public static class Scenes
 	{
 		PowerupSpawner spawner = Make("Spawner", 0, 4.5f).AddComponent<PowerupSpawner>();
 		spawner.everySecs = 20;
-		spawner.scale = 0.3f;
+		spawner.scale = 0.4f;
 		spawner.powerups = powerups;
 	}
 

@@ -60,9 +60,11 @@ namespace UnityEngine
 		public int layer;
 		// Stand-in: a prefab that the host makes stays out of the scene until Instantiate copies it in.
 		public bool isPrefab;
-		internal bool keep, activeSelf = true;
+		internal bool keep;
 		internal List<Component> components = new List<Component>();
 		public Transform transform;
+
+		public bool activeSelf { get; private set; } = true;
 
 		public GameObject(string name)
 		{
