@@ -10,7 +10,7 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Start();
-		Frames(60);
+		Frames(120);
 		Console.WriteLine(Scenes.Describe());
 		string line;
 		while (!Application.quitting && (line = Console.ReadLine()) != null)

@@ -88,8 +88,14 @@ public class JobTests
 	public void LooseBlocksCaughtByThePaddleScore()
 	{
 		Play.Level(1);
-		Play.Steer(30);
+		bool spark = false;
+		for (int i = 0; i < 300; i++)
+		{
+			Play.Steer(0.1f);
+			spark |= GameObject.Find("Spark(Clone)") != null;
+		}
 
+		Assert.True(spark);
 		Assert.True(Play.Game.pixels > 0);
 		Assert.True(Play.Game.pixelsLeft <= 64 - Play.Game.pixels);
 		Assert.Equal(Play.Game.pixels.ToString(), Play.Text("Score"));

@@ -20,6 +20,7 @@ public class RuleTests
 		SteerUntil(() => Play.Game.pixelsLeft < 144);
 		Assert.Contains(Blocks, b => b.GetComponent<FadeScale>() != null);
 		Assert.DoesNotContain(Blocks, b => b.rigidbody2D != null);
+		Assert.NotEqual(Quaternion.identity, GameObject.Find("Holder").transform.rotation);
 
 		Play.Level(1);
 		SteerUntil(() => Blocks.Any(b => b.rigidbody2D != null));
