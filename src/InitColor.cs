@@ -34,6 +34,7 @@ public class InitColor : MonoBehaviour {
 
     public void OneBlink(Color32 c) {
         if(blinking) StopCoroutine("Blink");
+        if(blinking) StopCoroutine("Fade");
         blinking = true;
         StartCoroutine("Blink", c);
     }

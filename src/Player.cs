@@ -27,12 +27,12 @@ public class Player : MonoBehaviour
 		if (menu)
 			StartCoroutine(ChangeSong(0));
 		else{
-		int song = Random.Range(1,songs.Length-1);
+		int song = Random.Range(1,songs.Length);
 		if (!played[song]){
 			played[song] = s = true;
 			StartCoroutine(ChangeSong(song));
 		}else{
-			for (int i =1; i<songs.Length-1; ++i){
+			for (int i =1; i<songs.Length; ++i){
 				if (!played[i])
 				{
 					played[i] = s = true;
@@ -44,7 +44,7 @@ public class Player : MonoBehaviour
 
 		if (!s){
 			played = new bool[songs.Length];
-			song = Random.Range(1,songs.Length-1);
+			song = Random.Range(1,songs.Length);
 			played[song] = true;
 			StartCoroutine(ChangeSong(song));
 		}

@@ -112,15 +112,14 @@ public class RuleTests
 	{
 		Play.Menu();
 		GameObject background = GameObject.Find("Background");
-		background.SendMessage("Next", false);
-		Play.Seconds(2);
-		string first = background.audio.clip.name;
-		background.SendMessage("Next", false);
-		Play.Seconds(2);
+		var played = new System.Collections.Generic.HashSet<string>();
+		for (int i = 0; i < 3; i++) {
+			background.SendMessage("Next", false);
+			Play.Seconds(2);
+			played.Add(background.audio.clip.name);
+		}
 
-		Assert.NotEqual("menu", first);
-		Assert.NotEqual(first, background.audio.clip.name);
-		Assert.NotEqual("menu", background.audio.clip.name);
+		Assert.Equal(new[] { "song 1", "song 2", "song 3" }, played.OrderBy(n => n));
 	}
 
 	[Fact]
