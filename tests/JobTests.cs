@@ -65,7 +65,7 @@ public class JobTests
 	{
 		Play.Level(1);
 
-		Assert.Equal(8 * 8, Play.Blocks);
+		Assert.Equal(8 * 8, Play.Blocks.Length);
 		Assert.Equal(8 * 8, Play.Game.pixelsLeft);
 		Assert.NotNull(GameObject.Find("BorderUp"));
 		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameObject>().Count(g => g.tag == "Corner"));

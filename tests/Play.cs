@@ -81,7 +81,7 @@ static class Play
 
 	public static Game Game { get { return Camera.main ? Camera.main.GetComponent<Game>() : null; } }
 
-	public static int Blocks { get { return UnityEngine.Object.FindObjectsOfType<GameObject>().Count(g => g.tag == "Pixel"); } }
+	public static GameObject[] Blocks { get { return UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.tag == "Pixel").ToArray(); } }
 
 	public static string Text(string name) { return GameObject.Find(name).guiText.text; }
 }

@@ -5,8 +5,6 @@ using Xunit;
 // The rules and branches that the jobs rest on, and the decorations that no scene holds.
 public class RuleTests
 {
-	static GameObject[] Blocks { get { return Object.FindObjectsOfType<GameObject>().Where(g => g.tag == "Pixel").ToArray(); } }
-
 	static void SteerUntil(System.Func<bool> done)
 	{
 		for (int i = 0; i < 300 && !done(); i++)
@@ -18,13 +16,13 @@ public class RuleTests
 	{
 		Play.Level(2);
 		SteerUntil(() => Play.Game.pixelsLeft < 144);
-		Assert.Contains(Blocks, b => b.GetComponent<FadeScale>() != null);
-		Assert.DoesNotContain(Blocks, b => b.rigidbody2D != null);
+		Assert.Contains(Play.Blocks, b => b.GetComponent<FadeScale>() != null);
+		Assert.DoesNotContain(Play.Blocks, b => b.rigidbody2D != null);
 		Assert.NotEqual(Quaternion.identity, GameObject.Find("Holder").transform.rotation);
 
 		Play.Level(1);
-		SteerUntil(() => Blocks.Any(b => b.rigidbody2D != null));
-		GameObject loose = Blocks.First(b => b.rigidbody2D != null);
+		SteerUntil(() => Play.Blocks.Any(b => b.rigidbody2D != null));
+		GameObject loose = Play.Blocks.First(b => b.rigidbody2D != null);
 		Assert.NotNull(loose.GetComponent<Pixel>());
 		Assert.Null(loose.transform.parent);
 		Assert.Null(loose.GetComponent<FadeScale>());
@@ -113,7 +111,8 @@ public class RuleTests
 		Play.Menu();
 		GameObject background = GameObject.Find("Background");
 		var played = new System.Collections.Generic.HashSet<string>();
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < 3; i++)
+		{
 			background.SendMessage("Next", false);
 			Play.Seconds(2);
 			played.Add(background.audio.clip.name);
