@@ -71,7 +71,7 @@ public class Ball : MonoBehaviour {
 			RaycastHit2D[] hits = Physics2D.CircleCastAll(transform.position, castRange, Vector2.zero);
 			// Makes sure only the first parented pixel in one collision sends Responce to its
 			// parent.
-			bool searchForAdventitia = false;
+			bool holderResponded = false;
 
 			foreach(RaycastHit2D hit in hits)
 			{
@@ -87,10 +87,10 @@ public class Ball : MonoBehaviour {
 					objectHit.AddComponent<FadeScale>();
 					Destroy(objectHit.collider2D);
 					game.PixelOut();
-					if(!searchForAdventitia && objectHit.transform.parent != null)
+					if(!holderResponded && objectHit.transform.parent != null)
 					{
 						objectHit.transform.parent.SendMessage("Responce");
-						searchForAdventitia = true;
+						holderResponded = true;
 					} 
 				}
 				else
@@ -100,10 +100,10 @@ public class Ball : MonoBehaviour {
 					if(objectHit.rigidbody2D == null)
 					{
 
-						if(!searchForAdventitia && objectHit.transform.parent != null)
+						if(!holderResponded && objectHit.transform.parent != null)
 						{
 							objectHit.transform.parent.SendMessage("Responce");
-							searchForAdventitia = true;
+							holderResponded = true;
 						} 
 
 						Rigidbody2D rigBody = objectHit.AddComponent<Rigidbody2D>();

@@ -17,15 +17,15 @@ public class FadeScale : MonoBehaviour
     IEnumerator Out()
     {
         // A tenth of the starting x, also taken off y: an x of 2 shrinks by 0.2 per frame.
-        float _scale = transform.localScale.x/10;
+        float step = transform.localScale.x/10;
         while (true)
         {
-            Vector3 scale_ = transform.localScale;
-            scale_.x = scale_.x - _scale;
-            scale_.y = scale_.y - _scale;
+            Vector3 newScale = transform.localScale;
+            newScale.x = newScale.x - step;
+            newScale.y = newScale.y - step;
             // Only x is tested; this final step is never applied, so the object keeps its last
             // positive scale.
-            if (scale_.x <= 0)
+            if (newScale.x <= 0)
             {
                 if (destroy && gameObject!=null)
                     Destroy(gameObject);
@@ -33,7 +33,7 @@ public class FadeScale : MonoBehaviour
             }
             else
             {
-                transform.localScale = scale_;
+                transform.localScale = newScale;
                 yield return null;
             }
         }

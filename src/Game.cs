@@ -149,9 +149,8 @@ public class Game : MonoBehaviour {
 
     System.Collections.IEnumerator RestartIE(int stage) {
         yield return new WaitForSeconds(0.5f);
-        bool animate = stage == 0 ? true : false;
         if(Application.loadedLevel != stage)
-            GameObject.Find("Background").SendMessage("Next", animate);
+            GameObject.Find("Background").SendMessage("Next", stage == 0);
         Application.LoadLevel(stage);
     }
 

@@ -18,13 +18,13 @@ public class StartScaler : MonoBehaviour
 
     IEnumerator In()
     {
-        float _scale = scale.x/10;
-        while (transform.localScale.x + _scale < scale.x)
+        float step = scale.x/10;
+        while (transform.localScale.x + step < scale.x)
         {
-            Vector3 scale_ = transform.localScale;
-            scale_.x += _scale;
-            scale_.y += scale.y/10;
-            transform.localScale = scale_;
+            Vector3 newScale = transform.localScale;
+            newScale.x += step;
+            newScale.y += scale.y/10;
+            transform.localScale = newScale;
             yield return null;
         }
         transform.localScale = scale;
