@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules and branches that the jobs rest on, and the decorations that no scene holds.
+// The rules and branches that play rests on, and the decorations that no scene holds.
 public class RuleTests
 {
 	static void SteerUntil(System.Func<bool> done)

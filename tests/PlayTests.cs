@@ -6,8 +6,8 @@ using GoogleMobileAds.Android;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/jobs.md, played through the example's scenes.
-public class JobTests
+// One test for each thing a player does, played through the example's scenes.
+public class PlayTests
 {
 	static GameObject Thumbnail(int level) { return GameObject.Find("Level" + level); }
 
