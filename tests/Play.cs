@@ -34,7 +34,7 @@ static class Play
 	public static void Level(int level, int pixels = 0, int passed = -1)
 	{
 		Menu(passed < 0 ? level - 1 : passed, pixels);
-		Input.Hold(240 + (level - Math.Min(PlayerPrefs.GetInt("passed", 0) + 1, 4)) * 160, 400);
+		Input.Hold(240 + (level - Math.Min(PlayerPrefs.GetInt("passed", 0) + 1, Scenes.levels)) * 160, 400);
 		for (int i = 0; i < 120 && Application.loadedLevel != level; i++)
 		{
 			Application.Step();

@@ -46,11 +46,8 @@ namespace GoogleMobileAds.Android
 
     public class AndroidInterstitialClient : IGoogleMobileAdsInterstitialClient
     {
-        private readonly IAdListener listener;
-
         public AndroidInterstitialClient(IAdListener listener)
         {
-            this.listener = listener;
         }
     }
 }
